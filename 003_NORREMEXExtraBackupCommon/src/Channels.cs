@@ -14,11 +14,14 @@ namespace NORREMEX.ExtraBackup.Common
             props.Add("name", name);
             props.Add("portName", name);
             props.Add("typeFilterLevel", "Full");
+            // the formatter providers accept only their own entries, not the channel's name and portName
+            Hashtable formatterProps = new Hashtable();
+            formatterProps.Add("typeFilterLevel", "Full");
 
             IpcChannel channel =
                 new IpcChannel(props,
-                               new BinaryClientFormatterSinkProvider(props, null),
-                               new BinaryServerFormatterSinkProvider(props, null));
+                               new BinaryClientFormatterSinkProvider(new Hashtable(), null),
+                               new BinaryServerFormatterSinkProvider(formatterProps, null));
 
             ChannelServices.RegisterChannel(channel);
             return channel;

@@ -4,7 +4,7 @@ using Microsoft.Win32;
 using System.Xml.Serialization;
 using System.IO;
 using System.Reflection;
-using NORREMEX.ExtraBackup.Common.Translator;
+using static NORREMEX.ExtraBackup.Common.Translator;
 
 
 namespace NORREMEX.ExtraBackup.Common
