@@ -125,6 +125,10 @@ namespace NORREMEX.ExtraBackup.Common
             {
                 SaveSettings();
             }
+            finally
+            {
+                if (rKey != null) rKey.Close();
+            }
         }
 
         /// <summary>
@@ -134,6 +138,7 @@ namespace NORREMEX.ExtraBackup.Common
         {
             RegistryKey rKey = Registry.CurrentUser.CreateSubKey(Settings.myRegKey + "\\Settings\\");
             rKey.SetValue("Alerts", this.Serialize());
+            rKey.Close();
         }
 
         /// <summary>

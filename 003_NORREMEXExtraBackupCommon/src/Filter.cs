@@ -10,7 +10,7 @@ namespace NORREMEX.ExtraBackup.Common
 	/// passed between processes by value.
 	/// </summary>
 	[Serializable()]
-	public class Filter
+	public class Filter : ICloneable
 	{
 		#region Types
 

@@ -12,12 +12,13 @@ namespace NORREMEX.ExtraBackup.Common
         /// </summary>
         public const string myRegKey = @"Software\NORREMEX\ExtraBackup";
 
+        private static RegistryKey master;
         /// <summary>
-        /// The same key, opened writable.
+        /// The same key, opened writable once and kept open, so no call leaves a handle behind.
         /// </summary>
         public static RegistryKey masterKey
         {
-            get { return Registry.CurrentUser.CreateSubKey(myRegKey); }
+            get { return master ?? (master = Registry.CurrentUser.CreateSubKey(myRegKey)); }
         }
     }
 }

@@ -436,6 +436,7 @@ namespace NORREMEX.ExtraBackup.Common
             // This writes only the LastRun value, straight to the Main subkey, without calling
             // Save. It does not depend on Name or ID passing Save's guard.
             regTask_Main.SetValue("LastRun", this.LastRunDate);
+            regTask_Main.Close();
 
         }
 
@@ -450,6 +451,7 @@ namespace NORREMEX.ExtraBackup.Common
             // A long is not an int, so SetValue stores it as REG_SZ text, for example "1048576".
             // Load reads it back with Convert.ToInt64.
             regTask_Main.SetValue("BackupSize", this.BackUpSize);
+            regTask_Main.Close();
         }
         /// <summary>
         /// Устанавливает размер исходных данных
@@ -460,6 +462,7 @@ namespace NORREMEX.ExtraBackup.Common
             //сохраняем настройки задачи
             RegistryKey regTask_Main = Registry.CurrentUser.CreateSubKey(Settings.myRegKey + string.Format("\\Tasks\\{0}\\Main", this.ID));
             regTask_Main.SetValue("SourceSize", this.SourceSize);
+            regTask_Main.Close();
         }
         /// <summary>
 		/// Сохраняет задачу для учетного пользователя.
@@ -495,6 +498,9 @@ namespace NORREMEX.ExtraBackup.Common
                 regTask_Source.SetValue("Source", this.TaskSourceList);
 
                 int filterCount = 0;
+                // The numbered subkeys of an earlier save are removed first, so a filter taken out of
+                // the list does not come back on Load.
+                Registry.CurrentUser.DeleteSubKeyTree(Settings.myRegKey + string.Format("\\Tasks\\{0}\\Filters", this.ID), false);
                 foreach (Filter filter in this.Filters) {
                     // Filters are stored in numbered subkeys 0, 1, 2… in list order. Load
                     // enumerates GetSubKeyNames, which returns names in registry order, not
@@ -544,6 +550,7 @@ namespace NORREMEX.ExtraBackup.Common
                             regTask_Filters.SetValue("SizeSize", filter.size_size);
                             break;
                     }
+                    regTask_Filters.Close();
                 }
 
                 // Destination values common to every variant are written unconditionally, so
@@ -591,6 +598,7 @@ namespace NORREMEX.ExtraBackup.Common
                 // A long is stored as REG_SZ text, like BackupSize.
                 regTask_Options.SetValue("TimeWorkFileSystemWatcher", this.TimeWorkFileSystemWatcher);
             }
+            CloseKeys(regTask_Main, regTask_Source, regTask_Destination, regTask_Shedule, regTask_Options);
         }
         /// <summary>
 		/// Загружает задачу для учетного пользователя
@@ -616,6 +624,8 @@ namespace NORREMEX.ExtraBackup.Common
                 regOptions_Task = Registry.CurrentUser.OpenSubKey(Settings.myRegKey + string.Format("\\Tasks\\{0}\\Options", taskID));
                 regFilters_Task = Registry.CurrentUser.OpenSubKey(Settings.myRegKey + string.Format("\\Tasks\\{0}\\Filters", taskID));
             } catch {return false;}
+            // Every key opened above is closed on each way out of Load.
+            RegistryKey[] openedKeys = {regMain_Task, regSource_Task, regFilters_Task, regDestination_Task, regShedule_Task, regOptions_Task};
 
             // Without a Main subkey the task does not exist and nothing is changed. Every other
             // subkey may still be null; the calls on it then throw and are absorbed by the
@@ -680,48 +690,49 @@ namespace NORREMEX.ExtraBackup.Common
                                 // A subkey that cannot be opened is skipped and the remaining
                                 // filters are still read.
                                 if (regsubKey == null) {continue;}
-                                Filter filter = new Filter();
-                                filter.filter_type = Filter.filter_Type_Converter(regsubKey.GetValue("FilterType"));
-                                filter.filter_Name = Convert.ToString(regsubKey.GetValue("FilterName"));
-                                filter.filter_include = Convert.ToBoolean(regsubKey.GetValue("FilterInclude"));
-                                filter.filter_enabled = Convert.ToBoolean(regsubKey.GetValue("FilterEnabled"));
-                                switch (filter.filter_type)
-                                {
-                                    case Filter.filter_Type.file:
-                                        filter.file_nameMathing = Convert.ToBoolean(regsubKey.GetValue("FileMathing"));
-                                        filter.file_masked_text = Convert.ToString(regsubKey.GetValue("FileMaskedText"));
-                                        break;
-                                    case Filter.filter_Type.folder:
-                                        filter.folder_empty = Convert.ToBoolean(regsubKey.GetValue("FolderEmpty"));
-                                        filter.folder_text = Convert.ToString(regsubKey.GetValue("FolderMaskedText"));
-                                        break;
-                                    case Filter.filter_Type.dateTime:
-                                        filter.datetime_type = Filter.datetime_type_Converter(regsubKey.GetValue("DateTimeType"));
-                                        filter.datetime_variant = Filter.datetime_variant_Converter(regsubKey.GetValue("DateTimeVariant"));
-                                        filter.datetime_count_unit = Convert.ToInt32(regsubKey.GetValue("DateTimeCount"));
-                                        filter.datetime_dateStart = Convert.ToDateTime(regsubKey.GetValue("DateTimeDateStart"));
-                                        filter.datetime_dateEnd = Convert.ToDateTime(regsubKey.GetValue("DateTimeDateEnd"));
-                                        filter.datetime_timeStart = Convert.ToDateTime(regsubKey.GetValue("DateTimeTimeStart"));
-                                        filter.datetime_timeEned = Convert.ToDateTime(regsubKey.GetValue("DateTimeTimeEnd"));
-                                        break;
-                                    case Filter.filter_Type.attributes:
-                                        filter.attributes_Archive = Convert.ToBoolean(regsubKey.GetValue("AttributesArchive"));
-                                        filter.attributes_Compressed = Convert.ToBoolean(regsubKey.GetValue("AttributesCompressed"));
-                                        filter.attributes_Encripted = Convert.ToBoolean(regsubKey.GetValue("AttributesEncripted"));
-                                        filter.attributes_Hidden = Convert.ToBoolean(regsubKey.GetValue("AttributesHidden"));
-                                        filter.attributes_ReaadOnly = Convert.ToBoolean(regsubKey.GetValue("AttributesReaadOnly"));
-                                        filter.attributes_System = Convert.ToBoolean(regsubKey.GetValue("AttributesSystem"));
-                                        break;
-                                    case Filter.filter_Type.size:
-                                        filter.size_type = Filter.size_type_Converter(regsubKey.GetValue("SizeType"));
-                                        filter.size_variant = Filter.size_variant_Converter(regsubKey.GetValue("SizeVariant"));
-                                        filter.size_size = Convert.ToInt64(regsubKey.GetValue("SizeSize"));
-                                        break;
-                                }
-                                // A filter is added only after all its values were read. A
-                                // conversion error drops the rest of the filter list, because the
-                                // catch is outside the loop.
-                                this.Filters.Add(filter);
+                                try {
+                                    Filter filter = new Filter();
+                                    filter.filter_type = Filter.filter_Type_Converter(regsubKey.GetValue("FilterType"));
+                                    filter.filter_Name = Convert.ToString(regsubKey.GetValue("FilterName"));
+                                    filter.filter_include = Convert.ToBoolean(regsubKey.GetValue("FilterInclude"));
+                                    filter.filter_enabled = Convert.ToBoolean(regsubKey.GetValue("FilterEnabled"));
+                                    switch (filter.filter_type)
+                                    {
+                                        case Filter.filter_Type.file:
+                                            filter.file_nameMathing = Convert.ToBoolean(regsubKey.GetValue("FileMathing"));
+                                            filter.file_masked_text = Convert.ToString(regsubKey.GetValue("FileMaskedText"));
+                                            break;
+                                        case Filter.filter_Type.folder:
+                                            filter.folder_empty = Convert.ToBoolean(regsubKey.GetValue("FolderEmpty"));
+                                            filter.folder_text = Convert.ToString(regsubKey.GetValue("FolderMaskedText"));
+                                            break;
+                                        case Filter.filter_Type.dateTime:
+                                            filter.datetime_type = Filter.datetime_type_Converter(regsubKey.GetValue("DateTimeType"));
+                                            filter.datetime_variant = Filter.datetime_variant_Converter(regsubKey.GetValue("DateTimeVariant"));
+                                            filter.datetime_count_unit = Convert.ToInt32(regsubKey.GetValue("DateTimeCount"));
+                                            filter.datetime_dateStart = Convert.ToDateTime(regsubKey.GetValue("DateTimeDateStart"));
+                                            filter.datetime_dateEnd = Convert.ToDateTime(regsubKey.GetValue("DateTimeDateEnd"));
+                                            filter.datetime_timeStart = Convert.ToDateTime(regsubKey.GetValue("DateTimeTimeStart"));
+                                            filter.datetime_timeEned = Convert.ToDateTime(regsubKey.GetValue("DateTimeTimeEnd"));
+                                            break;
+                                        case Filter.filter_Type.attributes:
+                                            filter.attributes_Archive = Convert.ToBoolean(regsubKey.GetValue("AttributesArchive"));
+                                            filter.attributes_Compressed = Convert.ToBoolean(regsubKey.GetValue("AttributesCompressed"));
+                                            filter.attributes_Encripted = Convert.ToBoolean(regsubKey.GetValue("AttributesEncripted"));
+                                            filter.attributes_Hidden = Convert.ToBoolean(regsubKey.GetValue("AttributesHidden"));
+                                            filter.attributes_ReaadOnly = Convert.ToBoolean(regsubKey.GetValue("AttributesReaadOnly"));
+                                            filter.attributes_System = Convert.ToBoolean(regsubKey.GetValue("AttributesSystem"));
+                                            break;
+                                        case Filter.filter_Type.size:
+                                            filter.size_type = Filter.size_type_Converter(regsubKey.GetValue("SizeType"));
+                                            filter.size_variant = Filter.size_variant_Converter(regsubKey.GetValue("SizeVariant"));
+                                            filter.size_size = Convert.ToInt64(regsubKey.GetValue("SizeSize"));
+                                            break;
+                                    }
+                                    // A filter is added only after all its values were read. A
+                                    // conversion error skips only this filter; the rest are still read.
+                                    this.Filters.Add(filter);
+                                } catch {} finally {regsubKey.Close();}
                             }
                         }
                     } catch {}
@@ -777,9 +788,10 @@ namespace NORREMEX.ExtraBackup.Common
                     } catch {}
                     // true means Name and ID were valid. Failures in the later blocks are not
                     // reported by the return value.
+                    CloseKeys(openedKeys);
                     return true;
-				} else {return false;}
-			} else {return false;}
+				} else {CloseKeys(openedKeys); return false;}
+			} else {CloseKeys(openedKeys); return false;}
 		}
 		
 		/// <summary>
@@ -824,11 +836,11 @@ namespace NORREMEX.ExtraBackup.Common
 	                // DeleteSubKeyTree throws if the key is missing, so it is called only when
 	                // OpenSubKey found it. A task with no registry key still returns true once the
 	                // scheduler step succeeded.
-	                if (tasks_String != null) Settings.masterKey.DeleteSubKeyTree(String.Format("Tasks\\{0}", taskID));
+	                if (tasks_String != null) {tasks_String.Close(); Settings.masterKey.DeleteSubKeyTree(String.Format("Tasks\\{0}", taskID));}
                     // true is returned whether or not a scheduler task or a registry key existed.
                     // false means the Tasks key is missing or an exception occurred.
                     return true;
-				} catch (Exception) {return false;}
+				} catch (Exception) {return false;} finally {tasks_key.Close();}
 			} else {return false;}
 		}
 		/// <summary>
@@ -872,18 +884,18 @@ namespace NORREMEX.ExtraBackup.Common
 		public object Clone()
 		{	
 			// Clone creates the copy with the parameterless constructor, so the copy gets a fresh
-			// ID from GenerateTaskID and the constructor defaults before any field is copied over.
-			// Only fields visited by the loop below replace those values.
+			// ID from GenerateTaskID. The loop below copies every instance field, and the fresh ID
+			// is put back afterwards, so the copy is saved under a registry key of its own.
 			object clone = Activator.CreateInstance(this.GetType());
-			// GetFields() with no binding flags returns public instance and static fields only.
-			// Private backing fields such as be or bf are not in this array, so values kept only
-			// in them are not copied by this loop.
-			FieldInfo[] cFields = clone.GetType().GetFields();
+			long cloneID = ((Task)clone).ID;
+			// Public and private instance fields are copied, so values kept only in private backing
+			// fields such as be or bf reach the copy too.
+			FieldInfo[] cFields = clone.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			int i = 0;
 			// The clone has the same runtime type as this, so both GetFields() calls return the
 			// same fields in the same order, and index i pairs each source field with its
 			// counterpart in cFields.
-			foreach (FieldInfo fi in this.GetType().GetFields())
+			foreach (FieldInfo fi in this.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			{
 				// The interface lookup is on the declared field type, not the runtime value. A
 				// field declared as an interface or base type holding an ICloneable object takes
@@ -893,9 +905,9 @@ namespace NORREMEX.ExtraBackup.Common
 				{
 					//если объект поддерживает интерфейс ICloneable то он умеет себя клонировать
 					ICloneable copyable = (ICloneable)fi.GetValue(this);
-					// fi.GetValue(this) returns null for an unset field; copyable is then null and
-					// Clone() throws NullReferenceException.
-					cFields[i].SetValue(clone, copyable.Clone());
+					// fi.GetValue(this) returns null for an unset field, such as a string never set;
+					// the copy then keeps null.
+					cFields[i].SetValue(clone, copyable == null ? null : copyable.Clone());
 				}
 				else
 				{
@@ -904,9 +916,10 @@ namespace NORREMEX.ExtraBackup.Common
 				}
 				//если это список, то клонируем его элементы
 				Type t2 = fi.FieldType.GetInterface("IEnumerable",true);
-				// This runs after the field was already assigned above. For a list or dictionary
-				// that is not ICloneable, the clone's field holds the same container reference as
-				// this, so the writes below go into a container that both objects share.
+				// This runs after the field was already assigned above. For a dictionary that is not
+				// ICloneable, the clone's field holds the same container reference as this, so the
+				// writes below go into a container that both objects share. A list is given a
+				// new one of its own first.
 				if(t2 != null)
 				{
 					//контейнер
@@ -917,9 +930,10 @@ namespace NORREMEX.ExtraBackup.Common
 					int count = 0;
 					if(type1 != null)
 					{
-                        // tmp is read back from the clone after the assignment above, so it is
-                        // whatever that assignment stored, not a new list.
-                        System.Collections.IList tmp = (System.Collections.IList)cFields[i].GetValue(clone);
+                        // tmp is a new list with the same elements, so the copies written below do
+                        // not replace the elements of this task's list.
+                        System.Collections.IList tmp = (System.Collections.IList)Activator.CreateInstance(cFields[i].FieldType, container);
+                        cFields[i].SetValue(clone, tmp);
 						foreach(object obj in container)
 						{
 							t = obj.GetType().GetInterface("ICloneable",true);
@@ -959,6 +973,7 @@ namespace NORREMEX.ExtraBackup.Common
 				}
 				i++;
 			}
+			((Task)clone).ID = cloneID;
 			return clone;
 		}
 		
@@ -1041,6 +1056,19 @@ namespace NORREMEX.ExtraBackup.Common
 			}
         }
         /// <summary>
+        /// Генератор номеров задач
+        /// </summary>
+        private static Random IDRandom = new Random();
+        /// <summary>
+        /// Закрывает открытые ключи реестра
+        /// </summary>
+        /// <param name="keys"></param>
+        private static void CloseKeys(params RegistryKey[] keys) {
+            foreach (RegistryKey key in keys) {
+                if (key != null) {key.Close();}
+            }
+        }
+        /// <summary>
         /// Генерирует уникальный номер задачи
         /// </summary>
         /// <returns>Уникальный номер задачи</returns>
@@ -1053,14 +1081,16 @@ namespace NORREMEX.ExtraBackup.Common
             RegistryKey tasks = Settings.masterKey.OpenSubKey("Tasks");
             if (tasks != null) {
                 task_keys = tasks.GetSubKeyNames();
+                tasks.Close();
             }
 
             while (correct) {
                 correct = false;
                 // Random.Next treats the upper bound as exclusive, so IDs fall in
                 // 100000000..999999998. That is always nine decimal digits, which keeps the
-                // registry subkey name and the scheduler task name a fixed length.
-                taskID = new Random().Next(100000000, 999999999);
+                // registry subkey name and the scheduler task name a fixed length. One shared
+                // generator is used, so tasks made within the same clock tick get different IDs.
+                lock (IDRandom) {taskID = IDRandom.Next(100000000, 999999999);}
                 // Uniqueness is checked only against the subkey names under masterKey\Tasks read
                 // before the loop. An ID taken by another Task that has not been saved yet is not
                 // detected.

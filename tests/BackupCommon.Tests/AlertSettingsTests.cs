@@ -7,12 +7,11 @@ public class AlertSettingsTests
     [Fact]
     public void SavedAndLoadedBack()
     {
-        RegistryKey key = Registry.CurrentUser.CreateSubKey(Settings.myRegKey + "\\Settings\\");
-        key.DeleteValue("Alerts", false);
+        Key().DeleteValue("Alerts", false);
 
         AlertSettings first = new AlertSettings();
         first.LoadSettings();
-        Assert.NotNull(key.GetValue("Alerts"));
+        Assert.NotNull(Key().GetValue("Alerts"));
 
         first.Error.PlaySound = true;
         first.Completed.FilePath = "/sounds/done.wav";
@@ -27,6 +26,13 @@ public class AlertSettingsTests
         Assert.Same(next.Started, next.GetEventSetting(new NotifyInfo { Event = EBEvents.Task_Started }));
         Assert.Null(next.GetEventSetting(new NotifyInfo { Event = EBEvents.Task_Copy_Completed }));
         Assert.Null(next.GetEventSetting(new NotifyInfo { Event = EBEvents.Task_Created }));
-        key.DeleteValue("Alerts", false);
+        Key().DeleteValue("Alerts", false);
+    }
+
+    // Opened anew each time: under Mono, closing one handle of a key (as LoadSettings and
+    // SaveSettings do) leaves the other handles of the same key empty.
+    static RegistryKey Key()
+    {
+        return Registry.CurrentUser.CreateSubKey(Settings.myRegKey + "\\Settings\\");
     }
 }

@@ -119,6 +119,11 @@ public class TaskTests
             foreach (var field in typeof(Filter).GetFields())
                 Assert.Equal(field.GetValue(expected), field.GetValue(actual));
         }
+
+        task.Filters.RemoveRange(1, 4);
+        task.Save();
+        Assert.True(loaded.Load(task.ID));
+        Assert.Single(loaded.Filters);
         Assert.True(task.Delete(task.ID));
     }
 
@@ -192,6 +197,12 @@ public class TaskTests
         Task clone = (Task)task.Clone();
         Assert.NotEqual(task.ID, clone.ID);
         Assert.Equal(Task.DestinationVariant.FTP, clone.Task_destination);
+        Assert.Equal("Test task", clone.Name);
+        Assert.Equal("/src", clone.TaskSourceList);
+        Assert.Equal("secret", clone.TaskCompressPassword);
+        Assert.NotSame(task.Filters, clone.Filters);
+        Assert.NotSame(task.Filters[0], clone.Filters[0]);
+        Assert.Equal("*.txt", clone.Filters[0].file_masked_text);
 
         Filter filter = new Filter { folder_text = "abc", filter_type = Filter.filter_Type.folder };
         Filter copy = (Filter)filter.Clone();
