@@ -97,12 +97,13 @@ public class LogEvent
     public void Add(string Message, MessageType Type, string ClassName)
     {
 
-        // The message is only written to the file; it is never added to LogMessages.
+        // The message is kept in LogMessages and written to the file.
         LogMessage logMessagethis = new LogMessage();
         logMessagethis.Date = DateTime.Now;
         logMessagethis.Message = Message;
         logMessagethis.Type = Type;
         logMessagethis.ClassName = ClassName;
+        LogMessages.Add(logMessagethis);
 
         // Listeners are told before the error count and file write happen.
         if (LogChanged != null)

@@ -13,6 +13,7 @@ public class Utils
         // can give the same hash.
         byte[] inputBytes = System.Text.Encoding.ASCII.GetBytes(input);
         byte[] hashBytes = md5.ComputeHash(inputBytes);
+        md5.Dispose();
 
         // Convert the byte array to hexadecimal string
         StringBuilder sb = new StringBuilder();
@@ -86,8 +87,8 @@ public class Utils
 
     private static string InsertSpase(double r)
     {
-        // Any value strictly between 0 and 1 shows as 0.01.
-        if (r < 1 && r > 0)
+        // The 0.01 floor that SyzeToStr gives a small non-empty size shows as 0.01.
+        if (r <= 0.01 && r > 0)
         {
             return string.Format("{0}", 0.01);
         }

@@ -47,6 +47,12 @@ public class GroupTests : DfrTestBase
         // setting the same state again counts nothing twice
         b.checkState = CheckState.Checked;
         AssertChecked(3, 70, CheckState.Checked);
+
+        // unchecked files set to Indeterminate were never counted, so nothing is taken off
+        group.UnCheckSelected();
+        group.checkState = CheckState.Indeterminate;
+        group.CheckChild();
+        AssertChecked(0, 0, CheckState.Unchecked);
     }
 
     [Fact]
@@ -68,5 +74,9 @@ public class GroupTests : DfrTestBase
         c.checkState = CheckState.Checked;
         Assert.Equal(CheckState.Unchecked, c.checkState);
         AssertChecked(1, 20, CheckState.Indeterminate);
+
+        // the unchecked original is deleted: no check is taken off
+        a.status = StatusNode.Deleted;
+        AssertChecked(1, 20, CheckState.Checked);
     }
 }

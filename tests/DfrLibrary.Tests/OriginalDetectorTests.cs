@@ -34,6 +34,13 @@ public class OriginalDetectorTests : DfrTestBase
         Assert.Same(shortest, Detect("filepath", Node(result, "/aaa/x.txt", 5), longest, shortest));
         Settings.settings.IsShortFilePath = false;
         Assert.Same(longest, Detect("filepath", Node(result, "/aaa/x.txt", 5), longest, shortest));
+
+        // a later rule that drops the one file left keeps it as the original
+        Settings.settings.IsShortFilePath = true;
+        Settings.settings.WhichCopyItems = new List<Settings.WhichCopyItem> { new Settings.WhichCopyItem("filepath", true), new Settings.WhichCopyItem("filename", true) };
+        GroupNode group = Group(Node(result, "/aaa/x.txt", 5), shortest);
+        OriginalDetector.IsOriginal(group, false);
+        Assert.Same(shortest, group.original);
     }
 
     [Fact]
@@ -53,6 +60,10 @@ public class OriginalDetectorTests : DfrTestBase
         Assert.Same(oldest, Detect("original", Node(result, "/d/2.txt", 5, 2), oldest, newest));
         Settings.settings.DateModifyOrCreate = Settings.DateModifyCreate.createolder;
         Assert.Same(newest, Detect("original", Node(result, "/d/2.txt", 5, 2), oldest, newest));
+
+        // the first file is dropped by comparing with itself and two older ones are left
+        Settings.settings.DateModifyOrCreate = Settings.DateModifyCreate.modifymore;
+        Assert.NotSame(newest, Detect("original", newest, oldest, Node(result, "/d/2.txt", 5, 2)));
     }
 
     [Fact]
@@ -79,5 +90,13 @@ public class OriginalDetectorTests : DfrTestBase
         Settings.settings.UseAutoDefainOriginal = true;
         c.status = StatusNode.Deleted;
         Assert.Same(b, group.original);
+
+        // the deleted first file is not kept when the rules leave several files
+        Settings.settings.FullPathContains = "/d/";
+        Settings.settings.WhichCopyItems = new List<Settings.WhichCopyItem> { new Settings.WhichCopyItem("name", true) };
+        FileNode x = Node(result, "/d/x.txt", 5), y = Node(result, "/d/y.txt", 5), z = Node(result, "/d/z.txt", 5);
+        group = Group(x, y, z);
+        x.status = StatusNode.Deleted;
+        Assert.NotSame(x, group.original);
     }
 }

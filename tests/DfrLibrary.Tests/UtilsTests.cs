@@ -8,6 +8,7 @@ public class UtilsTests : DfrTestBase
     [InlineData(Settings.SizeCurency.kb, 1536L, "1,50 KB")]
     [InlineData(Settings.SizeCurency.mb, 1048576L, "1,00 MB")]
     [InlineData(Settings.SizeCurency.gb, 1L, "0.01 GB")]
+    [InlineData(Settings.SizeCurency.gb, 536870912L, "0,50 GB")]
     [InlineData(Settings.SizeCurency.auto, 1572864L, "1,50 MB")]
     [InlineData(Settings.SizeCurency.auto, 2147483648L, "2,00 GB")]
     [InlineData(Settings.SizeCurency.auto, 1000L, "1 000,00 Byte")]

@@ -123,9 +123,9 @@ namespace DfrLibrary
                     if (group != null)
                     {
 
-                        // Indeterminate falls into the else branch, so moving from Checked to
-                        // Indeterminate subtracts, but moving from Unchecked to Indeterminate also
-                        // subtracts.
+                        // Only a file that was checked is taken off, so moving from Checked to
+                        // Indeterminate subtracts, but moving from Unchecked to Indeterminate
+                        // leaves the tallies as they are.
                         if (checkstate == CheckState.Checked)
                         {
                             group.CheckedCount += 1;
@@ -134,7 +134,7 @@ namespace DfrLibrary
                             analizeResult.CheckedSize += this.size;
 
                         }
-                        else
+                        else if (oldstate == CheckState.Checked)
                         {
                             group.CheckedCount -= 1;
                             group.CheckedSize -= this.size;
@@ -161,6 +161,7 @@ namespace DfrLibrary
                 base.status = value;
                 if (base.status == StatusNode.Deleted)
                 {
+                    CheckState oldstate = checkstate;
                     // The field is written directly to skip the setter's own tally logic; the
                     // check is taken off by hand on the lines below.
                     checkstate = CheckState.Unchecked;
@@ -170,12 +171,15 @@ namespace DfrLibrary
                     analizeResult.DeletedCount += 1;
                     analizeResult.DeletedSize += this.size;
 
-                    // The check is always taken off here, which assumes the file was checked
-                    // before it was deleted.
-                    group.CheckedCount -= 1;
-                    group.CheckedSize -= this.size;
-                    analizeResult.CheckedCount -= 1;
-                    analizeResult.CheckedSize -= this.size;
+                    // The check is taken off only when the file was checked before it was
+                    // deleted.
+                    if (oldstate == CheckState.Checked)
+                    {
+                        group.CheckedCount -= 1;
+                        group.CheckedSize -= this.size;
+                        analizeResult.CheckedCount -= 1;
+                        analizeResult.CheckedSize -= this.size;
+                    }
 
                     // Deleting the last live file of a group leaves the duplicate totals as they
                     // are.

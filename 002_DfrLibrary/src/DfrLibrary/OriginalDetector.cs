@@ -53,10 +53,6 @@ namespace DfrLibrary
             // The working copy is a new list, so removing from it leaves group.Files intact.
             List<FileNode> Files = new List<FileNode>(group.Files);
 
-            // The first file is the default pick and also the point the rules compare against; an
-            // empty group throws here.
-            FileNode fileoriginal = Files[0];
-
             //Оставляем только невыставленные на удаление файлы
             for (int i = Files.Count - 1; i >= 0; i--)
             {
@@ -72,6 +68,10 @@ namespace DfrLibrary
                     break;
                 }
             }
+
+            // The first file left is the default pick and also the point the rules compare
+            // against; an empty group throws here.
+            FileNode fileoriginal = Files[0];
 
             //если остался только один файл, то определение завершено
             if (Files.Count == 1)
@@ -211,6 +211,14 @@ namespace DfrLibrary
                         }
                     }
 
+                }
+
+                // A rule may drop the pick itself while several files are left; the first file
+                // left then becomes the original, so a dropped file is never chosen. A later rule
+                // can empty the list once one file was chosen, and that choice then stands.
+                if (Files.Count > 1 && !Files.Contains(fileoriginal))
+                {
+                    fileoriginal = Files[0];
                 }
             }
 

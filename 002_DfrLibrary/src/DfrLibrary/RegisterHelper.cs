@@ -39,6 +39,7 @@ namespace DfrLibrary
             if (key != null)
             {
                 key.SetValue(parameterName, value);
+                key.Close();
             }
             
 
@@ -76,6 +77,7 @@ namespace DfrLibrary
             {
                 // The default is returned when the value is absent or neither key could be opened.
                 value = key.GetValue(parameterName, defaultValue);
+                key.Close();
             }
            
 
