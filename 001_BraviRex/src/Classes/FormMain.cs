@@ -207,7 +207,7 @@ internal class Utils
         string releaseDate = exeInfo.LastWriteTime.Date.ToShortDateString();
 
         return String.Format("Version: {0:d}.{1:d} (Build {2:d}), released on {3:s}",
-                             version.Major, version.Minor, version.Revision, releaseDate);
+                             version.Major, version.Minor, version.Build, releaseDate);
     }
 }
 
@@ -247,9 +247,8 @@ namespace BraviRex.Controls
         {
             IsPresed = false;
             // Click fires only if the mouse is released inside the button, so dragging off cancels
-            // the press. The strict comparisons also exclude a release on the top or left edge
-            // pixel (X or Y equal to 0).
-            if ((e.X > 0 && e.Y > 0) && (e.X < this.Width && e.Y < this.Height) && (Click != null))
+            // the press. The top and left edge pixels (X or Y equal to 0) are inside.
+            if ((e.X >= 0 && e.Y >= 0) && (e.X < this.Width && e.Y < this.Height) && (Click != null))
             {
                 Click(this, new EventArgs());
             }

@@ -193,10 +193,13 @@ namespace BraviRex.Controls
             if (NeedUpdate)
             {
                 DrawBackground(g);
+                // The replaced cache is released.
+                if (Cashe != null) Cashe.Dispose();
                 Cashe = new Bitmap(temp);
                 NeedUpdate = false;
             }
-            
+            g.Dispose();
+            temp.Dispose();
 
             e.Graphics.DrawImage(Cashe, new Point(0, 0));
         }
@@ -252,9 +255,13 @@ namespace BraviRex.Controls
         public void DrawActionText(Graphics g)
         {
             if (this.IsMouseEnter == true)
-                g.DrawString(this.ActionText, new Font(this.Font.FontFamily, 10, FontStyle.Bold), new SolidBrush(Settings.ActiveTitle), new Point(68, 5));
+                using (Font font = new Font(this.Font.FontFamily, 10, FontStyle.Bold))
+                using (SolidBrush brush = new SolidBrush(Settings.ActiveTitle))
+                    g.DrawString(this.ActionText, font, brush, new Point(68, 5));
             else
-                g.DrawString(this.ActionText, new Font(this.Font.FontFamily, 10, FontStyle.Bold), new SolidBrush(Settings.NormalTitle), new Point(68, 5));
+                using (Font font = new Font(this.Font.FontFamily, 10, FontStyle.Bold))
+                using (SolidBrush brush = new SolidBrush(Settings.NormalTitle))
+                    g.DrawString(this.ActionText, font, brush, new Point(68, 5));
         }
 
         public void DrawExplText(Graphics g)
@@ -266,9 +273,11 @@ namespace BraviRex.Controls
             Rectangle cutrect = new Rectangle(68, 30, this.Width - 68 - 10, thisheight - 30 - 7);
 
             if (this.IsMouseEnter == true)
-                g.DrawString(this.ExplanationText, this.Font, new SolidBrush(Settings.ActiveExplaration), cutrect);
+                using (SolidBrush brush = new SolidBrush(Settings.ActiveExplaration))
+                    g.DrawString(this.ExplanationText, this.Font, brush, cutrect);
             else
-                g.DrawString(this.ExplanationText, this.Font, new SolidBrush(Settings.NormalExplaration), cutrect);
+                using (SolidBrush brush = new SolidBrush(Settings.NormalExplaration))
+                    g.DrawString(this.ExplanationText, this.Font, brush, cutrect);
         }
 
         public void DrawIcon(Graphics g)
@@ -279,11 +288,12 @@ namespace BraviRex.Controls
 
         public void DrawSeparator(Graphics g)
         {
-            // Unregistered tiles use the NotReg colours only while they are not hovered.
-            g.DrawLine(new Pen(IsRegistered || IsMouseEnter ? Settings.LinkBlackLine : Settings.NotRegLinkBlackLine),
-                        new Point(0, thisheight - 1), new Point(this.Width, thisheight - 1));
-            g.DrawLine(new Pen(IsRegistered || IsMouseEnter ? Settings.LinkWhiteLine : Settings.NotRegLinkWhiteLine),
-                        new Point(0, thisheight), new Point(this.Width, thisheight));
+            // Unregistered tiles use the NotReg colours only while they are not hovered. The two
+            // lines take the last two rows, 76 and 77, of the 78-row bitmap.
+            using (Pen black = new Pen(IsRegistered || IsMouseEnter ? Settings.LinkBlackLine : Settings.NotRegLinkBlackLine))
+                g.DrawLine(black, new Point(0, thisheight - 2), new Point(this.Width, thisheight - 2));
+            using (Pen white = new Pen(IsRegistered || IsMouseEnter ? Settings.LinkWhiteLine : Settings.NotRegLinkWhiteLine))
+                g.DrawLine(white, new Point(0, thisheight - 1), new Point(this.Width, thisheight - 1));
         }
 
         #endregion

@@ -139,6 +139,8 @@ namespace BraviRex.Controls
             // to 0 and 100), so the bitmap is rebuilt on every paint and is never null below.
             if (alpha % 2 == 0)
             {
+                // The bitmap of the previous paint is released before it is replaced.
+                if (bitmap != null) bitmap.Dispose();
                 bitmap = new Bitmap(this.Width, this.Height);
                 Graphics g = Graphics.FromImage(bitmap);
 
@@ -150,15 +152,20 @@ namespace BraviRex.Controls
                 g.CompositingMode = CompositingMode.SourceOver;
                 g.InterpolationMode = InterpolationMode.HighQualityBilinear;
 
-                g.FillRectangle(new SolidBrush(Color.FromArgb(100, Color.Black)), g.ClipBounds);
+                using (SolidBrush back = new SolidBrush(Color.FromArgb(100, Color.Black)))
+                    g.FillRectangle(back, g.ClipBounds);
 
                 g.DrawImage(mainimage, x + 25, y + 25);
 
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
-                g.DrawString(header, new Font(this.Font.FontFamily, 10, FontStyle.Bold), new SolidBrush(Settings.NormalItem), x + 135, y + 25);
+                using (Font headerFont = new Font(this.Font.FontFamily, 10, FontStyle.Bold))
+                using (SolidBrush headerBrush = new SolidBrush(Settings.NormalItem))
+                    g.DrawString(header, headerFont, headerBrush, x + 135, y + 25);
                 // The width ignores x; at 646 by 269 the box is 486 by 199.
                 Rectangle cutrect = new Rectangle(x + 145, y + 45, this.Width - 135 - 25, this.Height - 45 - 25);
-                g.DrawString(features, this.Font, new SolidBrush(Settings.NormalExplaration), cutrect);
+                using (SolidBrush featuresBrush = new SolidBrush(Settings.NormalExplaration))
+                    g.DrawString(features, this.Font, featuresBrush, cutrect);
+                g.Dispose();
             }
             MakeAlpha(e.Graphics, bitmap);
         }
@@ -175,6 +182,7 @@ namespace BraviRex.Controls
             ImageAttributes ia = new ImageAttributes();
             ia.SetColorMatrix(cm);
             e.DrawImage(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height), 0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel, ia);
+            ia.Dispose();
         }
     }
 }
