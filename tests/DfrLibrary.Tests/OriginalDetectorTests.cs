@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DfrLibrary;
 using Xunit;
 
@@ -7,9 +8,12 @@ public class OriginalDetectorTests : DfrTestBase
 {
     readonly AnalizeResult result = new AnalizeResult();
 
-    FileNode Detect(string rule, params FileNode[] files)
+    /// <summary>
+    /// Runs the rules named in <paramref name="rules"/>, comma-separated and in that order.
+    /// </summary>
+    FileNode Detect(string rules, params FileNode[] files)
     {
-        Settings.settings.WhichCopyItems = new List<Settings.WhichCopyItem> { new Settings.WhichCopyItem(rule, true) };
+        Settings.settings.WhichCopyItems = rules.Split(',').Select(rule => new Settings.WhichCopyItem(rule, true)).ToList();
         GroupNode group = Group(files);
         OriginalDetector.IsOriginal(group, true);
         foreach (FileNode file in group.Files)
@@ -37,10 +41,7 @@ public class OriginalDetectorTests : DfrTestBase
 
         // a later rule that drops the one file left keeps it as the original
         Settings.settings.IsShortFilePath = true;
-        Settings.settings.WhichCopyItems = new List<Settings.WhichCopyItem> { new Settings.WhichCopyItem("filepath", true), new Settings.WhichCopyItem("filename", true) };
-        GroupNode group = Group(Node(result, "/aaa/x.txt", 5), shortest);
-        OriginalDetector.IsOriginal(group, false);
-        Assert.Same(shortest, group.original);
+        Assert.Same(shortest, Detect("filepath,filename", Node(result, "/aaa/x.txt", 5), shortest));
     }
 
     [Fact]
