@@ -40,11 +40,13 @@ namespace NORREMEX.ExtraBackup.Common
 
         private static Aes Create(long key)
         {
-            Rfc2898DeriveBytes derived = new Rfc2898DeriveBytes(key.ToString(), Salt, 1000);
-            Aes aes = Aes.Create();
-            aes.Key = derived.GetBytes(32);
-            aes.IV = derived.GetBytes(16);
-            return aes;
+            using (Rfc2898DeriveBytes derived = new Rfc2898DeriveBytes(key.ToString(), Salt, 1000))
+            {
+                Aes aes = Aes.Create();
+                aes.Key = derived.GetBytes(32);
+                aes.IV = derived.GetBytes(16);
+                return aes;
+            }
         }
     }
 }

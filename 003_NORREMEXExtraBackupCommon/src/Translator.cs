@@ -39,7 +39,10 @@ namespace NORREMEX.ExtraBackup.Common
             string language = null;
             RegistryKey rKey = Registry.CurrentUser.OpenSubKey(Settings.myRegKey + "\\Settings\\");
             if (rKey != null)
+            {
                 language = Convert.ToString(rKey.GetValue("Language"));
+                rKey.Close();
+            }
 
             if (string.IsNullOrEmpty(language) || language == defaultLanguage)
                 return;

@@ -254,14 +254,9 @@ namespace BraviRex.Controls
 
         public void DrawActionText(Graphics g)
         {
-            if (this.IsMouseEnter == true)
-                using (Font font = new Font(this.Font.FontFamily, 10, FontStyle.Bold))
-                using (SolidBrush brush = new SolidBrush(Settings.ActiveTitle))
-                    g.DrawString(this.ActionText, font, brush, new Point(68, 5));
-            else
-                using (Font font = new Font(this.Font.FontFamily, 10, FontStyle.Bold))
-                using (SolidBrush brush = new SolidBrush(Settings.NormalTitle))
-                    g.DrawString(this.ActionText, font, brush, new Point(68, 5));
+            using (Font font = new Font(this.Font.FontFamily, 10, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(this.IsMouseEnter ? Settings.ActiveTitle : Settings.NormalTitle))
+                g.DrawString(this.ActionText, font, brush, new Point(68, 5));
         }
 
         public void DrawExplText(Graphics g)
@@ -272,12 +267,8 @@ namespace BraviRex.Controls
             // Text wraps and clips inside this box; at width 567 the box is 489 by 41 pixels.
             Rectangle cutrect = new Rectangle(68, 30, this.Width - 68 - 10, thisheight - 30 - 7);
 
-            if (this.IsMouseEnter == true)
-                using (SolidBrush brush = new SolidBrush(Settings.ActiveExplaration))
-                    g.DrawString(this.ExplanationText, this.Font, brush, cutrect);
-            else
-                using (SolidBrush brush = new SolidBrush(Settings.NormalExplaration))
-                    g.DrawString(this.ExplanationText, this.Font, brush, cutrect);
+            using (SolidBrush brush = new SolidBrush(this.IsMouseEnter ? Settings.ActiveExplaration : Settings.NormalExplaration))
+                g.DrawString(this.ExplanationText, this.Font, brush, cutrect);
         }
 
         public void DrawIcon(Graphics g)
