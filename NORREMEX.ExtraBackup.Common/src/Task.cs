@@ -42,71 +42,71 @@ namespace NORREMEX.ExtraBackup.Common
         /// <summary>
         /// ID задачи
         /// </summary>
-        private long be;
+        private long _ID;
         public long ID
         {
-            get {return be;}
-            set {be = value;}
+            get {return _ID;}
+            set {_ID = value;}
         }
 
         /// <summary>
         /// Название задачи
         /// </summary>
-        private string bf;
+        private string _Name;
         public string Name
         {
-            get {return bf;}
-            set {bf = value;}
+            get {return _Name;}
+            set {_Name = value;}
         }
 
         /// <summary>
         /// Задача активна
         /// </summary>
-        private bool bg;
+        private bool _Enabled;
         public bool Enabled
         {
-            get {return bg;}
-            set {bg = value;}
+            get {return _Enabled;}
+            set {_Enabled = value;}
         }
 
         /// <summary>
         /// Имя пользователя для запуска задачи
         /// </summary>
-        private string bh;
+        private string _User_login_LOCAL;
         public string User_login_LOCAL
         {
-            get {return bh;}
-            set {bh = value;}
+            get {return _User_login_LOCAL;}
+            set {_User_login_LOCAL = value;}
         }
 
         /// <summary>
         /// Дата последнего запуска задачи
         /// </summary>
-        private System.DateTime bi;
+        private System.DateTime _LastRunDate;
         public System.DateTime LastRunDate
         {
-            get {return bi;}
-            set {bi = value;}
+            get {return _LastRunDate;}
+            set {_LastRunDate = value;}
         }
 
         /// <summary>
         /// Размер бекапа
         /// </summary>
-        private long bj;
+        private long _BackUpSize;
         public long BackUpSize
         {
-            get {return bj;}
-            set {bj = value;}
+            get {return _BackUpSize;}
+            set {_BackUpSize = value;}
         }
 
         /// <summary>
         /// Размер исходников
         /// </summary>
-        private long bk;
+        private long _SourceSize;
         public long SourceSize
         {
-            get {return bk;}
-            set {bk = value;}
+            get {return _SourceSize;}
+            set {_SourceSize = value;}
         }
 
         /// <summary>
@@ -144,31 +144,31 @@ namespace NORREMEX.ExtraBackup.Common
         /// группа в которую включена данная задача.
         /// По умолчанию без группы
         /// </summary>
-        private string bl;
+        private string _Group;
         public string Group
         {
-            get {return bl;}
-            set {bl = value;}
+            get {return _Group;}
+            set {_Group = value;}
         }
         #endregion
         #region "Операции с файлами"
         /// <summary>
         /// список фильтров. По умолчанию создается пустой список.
         /// </summary>
-        private List<Filter> bm;
+        private List<Filter> _Filters;
         public List<Filter> Filters
         {
-            get {return bm;}
-            set {bm = value;}
+            get {return _Filters;}
+            set {_Filters = value;}
         }
         /// <summary>
         ///  Список каталогов. Сохраняется результат работы просмора каталогов
         /// </summary>
-        private string bn;
+        private string _TaskSourceList;
         public string TaskSourceList
         {
-            get {return bn;}
-            set {bn = value;}
+            get {return _TaskSourceList;}
+            set {_TaskSourceList = value;}
         }
 
         /// <summary>
@@ -192,47 +192,47 @@ namespace NORREMEX.ExtraBackup.Common
         /// <summary>
         /// Доп. параметр для вида резервной копии "LocalorLANPath"
         /// </summary>
-        private string bo;
+        private string _Task_destinationLocalPath;
         public string Task_destinationLocalPath
         {
-            get {return bo;}
-            set {bo = value;}
+            get {return _Task_destinationLocalPath;}
+            set {_Task_destinationLocalPath = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "FTP"
         /// </summary>
-        private string bp;
+        private string _Task_destinationFTPAddr;
         public string Task_destinationFTPAddr
         {
-            get {return bp;}
-            set {bp = value;}
+            get {return _Task_destinationFTPAddr;}
+            set {_Task_destinationFTPAddr = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "FTP"
         /// </summary>
-        private string bq;
+        private string _Task_destinationFTPPath;
         public string Task_destinationFTPPath
         {
-            get {return bq;}
-            set {bq = value;}
+            get {return _Task_destinationFTPPath;}
+            set {_Task_destinationFTPPath = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "FTP"
         /// </summary>
-        private int br;
+        private int _Task_destinationFTPPort;
         public int Task_destinationFTPPort
         {
-            get {return br;}
-            set {br = value;}
+            get {return _Task_destinationFTPPort;}
+            set {_Task_destinationFTPPort = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "FTP"
         /// </summary>
-        private string bs;
+        private string _Task_destinationFTPLogin;
         public string Task_destinationFTPLogin
         {
-            get {return bs;}
-            set {bs = value;}
+            get {return _Task_destinationFTPLogin;}
+            set {_Task_destinationFTPLogin = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "FTP"
@@ -246,56 +246,56 @@ namespace NORREMEX.ExtraBackup.Common
         /// <summary>
         /// Доп. параметр для вида резервной копии "FTP"
         /// </summary>
-        private bool bt;
+        private bool _Task_destinationFTPPassive;
         public bool Task_destinationFTPPassive
         {
-            get {return bt;}
-            set {bt = value;}
+            get {return _Task_destinationFTPPassive;}
+            set {_Task_destinationFTPPassive = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "REMOVABLE"
         /// </summary>
-        private bool bu;
+        private bool _DR_EnableSmartDetect;
         public bool DR_EnableSmartDetect
         {
-            get {return bu;}
-            set {bu = value;}
+            get {return _DR_EnableSmartDetect;}
+            set {_DR_EnableSmartDetect = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "REMOVABLE"
         /// </summary>
-        private string bv;
+        private string _DR_VolumeLetter;
         public string DR_VolumeLetter
         {
-            get {return bv;}
-            set { bv = value;}
+            get {return _DR_VolumeLetter;}
+            set { _DR_VolumeLetter = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "REMOVABLE"
         /// </summary>
-        private string bw;
+        private string _DR_VolumeSN;
         public string DR_VolumeSN
         {
-            get {return bw;}
-            set {bw = value;}
+            get {return _DR_VolumeSN;}
+            set {_DR_VolumeSN = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "REMOVABLE"
         /// </summary>
-        private string bx;
+        private string _DR_VolumeLabel;
         public string DR_VolumeLabel
         {
-            get {return bx;}
-            set {bx = value;}
+            get {return _DR_VolumeLabel;}
+            set {_DR_VolumeLabel = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "REMOVABLE"
         /// </summary>
-        private string bz;
+        private string _DR_DestinationFolder;
         public string DR_DestinationFolder
         {
-            get {return bz;}
-            set {bz = value;}
+            get {return _DR_DestinationFolder;}
+            set {_DR_DestinationFolder = value;}
         }
         /// <summary>
         /// Доп. параметр для вида резервной копии "FTP"
@@ -889,7 +889,7 @@ namespace NORREMEX.ExtraBackup.Common
 			object clone = Activator.CreateInstance(this.GetType());
 			long cloneID = ((Task)clone).ID;
 			// Public and private instance fields are copied, so values kept only in private backing
-			// fields such as be or bf reach the copy too.
+			// fields such as _Name or _Group reach the copy too.
 			FieldInfo[] cFields = clone.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			int i = 0;
 			// The clone has the same runtime type as this, so both GetFields() calls return the
