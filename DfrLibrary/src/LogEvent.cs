@@ -77,7 +77,7 @@ public class LogEvent
     {
         LogMessages = new List<LogMessage>();
         // The log file is written as "Duplicate File Remover.log" inside the given folder.
-        MyPath = appPath + System.IO.Path.DirectorySeparatorChar + string.Format("{0}.log", "Duplicate File Remover");
+        MyPath = appPath + System.IO.Path.DirectorySeparatorChar + string.Format("{0}.log", Settings.ProgrammName);
     }
 
     /// <summary>

@@ -582,7 +582,7 @@ public class Settings
             if (item.Length > 2 && item[1] == ':')
             {
                 // Any flag other than '1' counts as disabled.
-                WhichCopyItem it = new WhichCopyItem(item.Remove(0, 2), item[0] == '1' ? true : false);
+                WhichCopyItem it = new WhichCopyItem(item.Remove(0, 2), item[0] == '1');
                 WhichCopyItems.Add(it);
             }
         }

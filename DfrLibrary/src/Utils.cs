@@ -51,26 +51,19 @@ public class Utils
     {
         System.Version version = new Version(applicationVersion);
 
-        int major = version.Major;
-        int minor = version.Minor;
-
-        return string.Format("Version: {0:d}.{1:d}", major, minor);
+        return string.Format("Version: {0:d}.{1:d}", version.Major, version.Minor);
     }
 
     public static string GetVersion(string applicationVersion, string ExecutablePath)
     {
         System.Version version = new Version(applicationVersion);
 
-        int major = version.Major;
-        int minor = version.Minor;
-        // Revision is passed to the format before Build, so the order of the placeholders in
-        // setpWelcomeVersionValue has to match this.
-        int revision = version.Revision;
-        int build = version.Build;
         FileInfo file = new FileInfo(ExecutablePath);
         string buildDate = file.LastWriteTime.Date.ToShortDateString();
 
-        return string.Format(Constants.constants.setpWelcomeVersionValue, major, minor, revision, build, buildDate);
+        // Revision is passed to the format before Build, so the order of the placeholders in
+        // setpWelcomeVersionValue has to match this.
+        return string.Format(Constants.constants.setpWelcomeVersionValue, version.Major, version.Minor, version.Revision, version.Build, buildDate);
     }
 
 

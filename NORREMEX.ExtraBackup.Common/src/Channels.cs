@@ -1,4 +1,5 @@
-using System.Collections;using System.Collections.Generic;
+using System.Collections;
+using System.Collections.Generic;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Runtime.Remoting.Channels.Tcp;

@@ -59,8 +59,7 @@ namespace NORREMEX.ExtraBackup.Common
 		{
 		    try
             {
-                filter_Type res = (filter_Type)Enum.Parse(typeof(filter_Type), value.ToString(), true);
-                return res;
+                return (filter_Type)Enum.Parse(typeof(filter_Type), value.ToString(), true);
             }
             catch
             {
@@ -75,8 +74,7 @@ namespace NORREMEX.ExtraBackup.Common
 		{
             try
             {
-                datetime_Variant res = (datetime_Variant)Enum.Parse(typeof(datetime_Variant), value.ToString(), true);
-                return res;
+                return (datetime_Variant)Enum.Parse(typeof(datetime_Variant), value.ToString(), true);
             }
             catch
             {
@@ -91,8 +89,7 @@ namespace NORREMEX.ExtraBackup.Common
 		{
             try
             {
-                datetime_Type res = (datetime_Type)Enum.Parse(typeof(datetime_Type), value.ToString(), true);
-                return res;
+                return (datetime_Type)Enum.Parse(typeof(datetime_Type), value.ToString(), true);
             }
             catch
             {
@@ -107,8 +104,7 @@ namespace NORREMEX.ExtraBackup.Common
 		{
             try
             {
-                size_Variant res = (size_Variant)Enum.Parse(typeof(size_Variant), value.ToString(), true);
-                return res;
+                return (size_Variant)Enum.Parse(typeof(size_Variant), value.ToString(), true);
             }
             catch
             {
@@ -123,8 +119,7 @@ namespace NORREMEX.ExtraBackup.Common
 		{
             try
             {
-                size_Type res = (size_Type)Enum.Parse(typeof(size_Type), value.ToString(), true);
-                return res;
+                return (size_Type)Enum.Parse(typeof(size_Type), value.ToString(), true);
             }
             catch
             {

@@ -10,7 +10,7 @@ using static NORREMEX.ExtraBackup.Common.Translator;
 namespace NORREMEX.ExtraBackup.Common
 {
     /// <summary>
-    /// тсновной класс задачи
+    /// Основной класс задачи
     /// </summary>
     [Serializable]
     public class Task
@@ -185,8 +185,7 @@ namespace NORREMEX.ExtraBackup.Common
                 // ignoreCase is true, so "ftp" and "FTP" both parse. Enum.Parse also accepts a
                 // numeric string such as "1", and a number that is not defined still produces an
                 // enum value outside the three variants.
-                DestinationVariant result = (DestinationVariant)Enum.Parse(typeof(DestinationVariant), value.ToString(), true);
-                return result;
+                return (DestinationVariant)Enum.Parse(typeof(DestinationVariant), value.ToString(), true);
             } catch {return DestinationVariant.LANorLOCAL;}
         }
         /// <summary>
@@ -991,9 +990,7 @@ namespace NORREMEX.ExtraBackup.Common
                     // text. Only the whole string is encrypted afterwards, with Crypto.Encrypt
                     // keyed by this.ID.
                     Task.Serializer.Serialize(textWriter, this);
-                    string result = textWriter.ToString();
-                    string encResult = Crypto.Encrypt(result, this.ID);
-                    return encResult;
+                    return Crypto.Encrypt(textWriter.ToString(), this.ID);
                 }
             }
         }

@@ -102,7 +102,7 @@ namespace BraviRex.Classes
                                 // Only the exact text "1" grants administrator start. "true", " 1"
                                 // or any other text means false.
                                 if (xsub.Name == "AdministratorPermission")
-                                    submenu.AdministratorStartPermission = xsub.InnerText == "1" ? true : false;
+                                    submenu.AdministratorStartPermission = xsub.InnerText == "1";
                             }
                             // Each new item goes to the front, so a tool listed later in the XML
                             // appears earlier in the menu.

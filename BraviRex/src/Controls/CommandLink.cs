@@ -56,7 +56,7 @@ namespace BraviRex.Controls
             
             // Every child of the panel must be a CommandLink, since the loop casts each one to
             // that type.
-            foreach (CommandLink cmd in ((Panel)this.Parent).Controls)
+            foreach (CommandLink cmd in this.Parent.Controls)
             {
                 if (cmd != this)
                 {

@@ -146,7 +146,7 @@ namespace BraviRex.Controls
 
                 // Content slides in from the left: alpha 40 puts x at -60 and the image at -35.
                 int x = -100 + alpha;
-                int y = 0 + 0;
+                int y = 0;
 
                 g.PixelOffsetMode = PixelOffsetMode.Half;
                 g.CompositingMode = CompositingMode.SourceOver;
@@ -177,7 +177,7 @@ namespace BraviRex.Controls
             cm.Matrix00 = cm.Matrix11 = cm.Matrix22 = cm.Matrix44 =1;
             // Every pixel's alpha is scaled by alpha/100 with colour unchanged; at 40 the
             // backdrop's 100 becomes 40.
-            cm.Matrix33 = (float)alpha / ((float)100); 
+            cm.Matrix33 = (float)alpha / 100;
 
             ImageAttributes ia = new ImageAttributes();
             ia.SetColorMatrix(cm);
